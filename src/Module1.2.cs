@@ -558,7 +558,7 @@ internal partial class Module1
 	}
 
 	[STAThread]
-	internal static int main(string[] args)
+	internal static int Main(string[] args)
 	{
 		LicenseManager.Form1 form;
 		int result = 0;
@@ -1042,6 +1042,37 @@ internal partial class Module1
 	internal unsafe static std.basic_string* NormalizeString(std.basic_string* a_String)
 	{
 		return Module1.ejm(Module1.ejn(a_String));
+	}
+
+	internal unsafe static std.basic_string* ejn(std.basic_string* a_String)
+	{
+		sbyte* ptr = Module1.dqq((std._String_val*)a_String);
+		ulong num = a_String->_Mysize;
+		// Trailing space, \t, \n, \v, \f and \r (9 to 13) are cut by shortening the size.
+		while (num != 0uL && (ptr[num - 1uL] == 32 || (ptr[num - 1uL] >= 9 && ptr[num - 1uL] <= 13)))
+		{
+			num--;
+		}
+		Module1.drb(a_String, num);
+		return a_String;
+	}
+
+	internal unsafe static std.basic_string* ejm(std.basic_string* a_String)
+	{
+		sbyte* ptr = Module1.dqq((std._String_val*)a_String);
+		ulong num = a_String->_Mysize;
+		ulong num2 = 0uL;
+		while (num2 < num && (ptr[num2] == 32 || (ptr[num2] >= 9 && ptr[num2] <= 13)))
+		{
+			num2++;
+		}
+		// The rest moves to the front, over the leading white space.
+		for (ulong num3 = num2; num3 < num; num3++)
+		{
+			ptr[num3 - num2] = ptr[num3];
+		}
+		Module1.drb(a_String, num - num2);
+		return a_String;
 	}
 
 	/// <summary>

@@ -1,0 +1,6 @@
+namespace h.Progress
+{
+	internal struct State
+	{
+	}
+}

@@ -1,0 +1,429 @@
+// Stand-in for the members of the C++ standard library and the C++/CLI marshalling library that
+// Module1 calls, on the plain layouts of stubs/std.cs. Storage comes from the C library's malloc
+// and free; inserts and reallocations go through Module1's own allocator, growth and construction
+// methods. The locale, stream and exception machinery is not rebuilt.
+using System;
+using System.Runtime.InteropServices;
+using System.Text;
+
+internal partial class Module1
+{
+	internal unsafe static ulong cvu(sbyte* _Ptr)
+	{
+		return Module1.strlen(_Ptr);
+	}
+
+	internal unsafe static sbyte* dqq(std._String_val* value)
+	{
+		return ((std.basic_string*)value)->_Ptr;
+	}
+
+	internal unsafe static std.basic_string* dqi(std.basic_string* ret, sbyte* _Ptr)
+	{
+		*ret = default(std.basic_string);
+		return Module1.AssignString(ret, _Ptr);
+	}
+
+	internal unsafe static std.basic_string* dox(std.basic_string* ret, sbyte* _Ptr, ulong _Count)
+	{
+		// The old characters stay until ead has copied, so _Ptr may point into them.
+		ret->_Mysize = 0uL;
+		return Module1.ead(ret, 0uL, _Ptr, _Count);
+	}
+
+	/// <summary>
+	/// Inserts into new storage of exactly the new size, copying before the old storage is freed,
+	/// so _Ptr may point into the string itself.
+	/// </summary>
+	internal unsafe static std.basic_string* ead(std.basic_string* ret, ulong _Off, sbyte* _Ptr, ulong _Count)
+	{
+		ulong num = ret->_Mysize + _Count;
+		sbyte* ptr = (sbyte*)Module1.@new(num + 1uL);
+		if (ptr == null)
+		{
+			Module1.eug();
+		}
+		Buffer.MemoryCopy(ret->_Ptr, ptr, (long)num, (long)_Off);
+		Buffer.MemoryCopy(_Ptr, ptr + _Off, (long)_Count, (long)_Count);
+		Buffer.MemoryCopy(ret->_Ptr + _Off, ptr + _Off + _Count, (long)(num - _Off - _Count), (long)(ret->_Mysize - _Off));
+		ptr[num] = 0;
+		Module1.delete(ret->_Ptr);
+		ret->_Ptr = ptr;
+		ret->_Mysize = num;
+		ret->_Myres = num;
+		return ret;
+	}
+
+	internal unsafe static std.basic_string* ead(std.basic_string* ret, ulong _Off, std.basic_string* _Right, ulong _Roff, ulong _Count)
+	{
+		if (_Count > _Right->_Mysize - _Roff)
+		{
+			_Count = _Right->_Mysize - _Roff;
+		}
+		return Module1.ead(ret, _Off, _Right->_Ptr + _Roff, _Count);
+	}
+
+	internal unsafe static void drb(std.basic_string* ret, ulong _Newsize)
+	{
+		ret->_Mysize = _Newsize;
+		if (ret->_Ptr != null)
+		{
+			ret->_Ptr[_Newsize] = 0;
+		}
+	}
+
+	internal unsafe static ulong eah(std.basic_string* _Left, sbyte* _Ptr, ulong _Off, ulong _Count)
+	{
+		for (ulong num = _Off; num + _Count <= _Left->_Mysize; num++)
+		{
+			if (Module1.CompareChars(_Left->_Ptr + num, _Ptr, _Count) == 0)
+			{
+				return num;
+			}
+		}
+		return ulong.MaxValue;
+	}
+
+	internal unsafe static void dov(std.basic_string* operand)
+	{
+		Module1.delete(operand->_Ptr);
+	}
+
+	internal unsafe static std.basic_string* duc(std.basic_string* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal unsafe static void dpc(std.basic_string* _Left, std.basic_string* _Right)
+	{
+		std.basic_string basic_string = *_Left;
+		*_Left = *_Right;
+		*_Right = basic_string;
+	}
+
+	internal unsafe static void ehn(std.string_allocator* _Al, std.basic_string* _Ptr, std.basic_string* _Val)
+	{
+		*_Ptr = *_Val;
+		*_Val = default(std.basic_string);
+	}
+
+	internal unsafe static void eed(std.recipient_allocator* _Al, EncryptedSMTPMail.Recipient* _Ptr, EncryptedSMTPMail.Recipient* _Val)
+	{
+		*_Ptr = default(EncryptedSMTPMail.Recipient);
+		Module1.InsertWholeString(&_Ptr->Name, 0uL, &_Val->Name);
+		Module1.InsertWholeString(&_Ptr->Address, 0uL, &_Val->Address);
+	}
+
+	internal unsafe static void eel(std.recipient_allocator* _Al, EncryptedSMTPMail.Recipient* _Ptr, EncryptedSMTPMail.Recipient* _Val)
+	{
+		*_Ptr = *_Val;
+		*_Val = default(EncryptedSMTPMail.Recipient);
+	}
+
+	internal unsafe static void dzd(EncryptedSMTPMail.Recipient* operand)
+	{
+		Module1.dov(&operand->Name);
+		Module1.dov(&operand->Address);
+	}
+
+	internal unsafe static void ecs(EncryptedSMTPMail.Recipient* _First, EncryptedSMTPMail.Recipient* _Last, std.recipient_wrap_alloc* _Al, std._Nonscalar_ptr_iterator_tag param3)
+	{
+		for (; _First != _Last; _First++)
+		{
+			Module1.DestroyRecipientAt(_Al, _First);
+		}
+	}
+
+	internal unsafe static void edp(EncryptedSMTPMail.Recipient* _First, EncryptedSMTPMail.Recipient* _Last, EncryptedSMTPMail.Recipient* _Val)
+	{
+		for (; _First != _Last; _First++)
+		{
+			Module1.CopyRecipients(_Val, _Val + 1, _First);
+		}
+	}
+
+	internal unsafe static EncryptedSMTPMail.Recipient* ecx(EncryptedSMTPMail.Recipient* _First, EncryptedSMTPMail.Recipient* _Last, EncryptedSMTPMail.Recipient* _Dest, std._Nonscalar_ptr_iterator_tag param3)
+	{
+		for (; _First != _Last; _First++, _Dest++)
+		{
+			Module1.dox(&_Dest->Name, _First->Name._Ptr, _First->Name._Mysize);
+			Module1.dox(&_Dest->Address, _First->Address._Ptr, _First->Address._Mysize);
+		}
+		return _Dest;
+	}
+
+	internal unsafe static void edr(EncryptedSMTPMail.Recipient* _First, ulong _Count, EncryptedSMTPMail.Recipient* _Pval, std.recipient_wrap_alloc* _Al, EncryptedSMTPMail.Recipient* param4, std._Nonscalar_ptr_iterator_tag param5)
+	{
+		for (; _Count != 0uL; _Count--, _First++)
+		{
+			Module1.ConstructRecipientAt(_Al, _First, _Pval);
+		}
+	}
+
+	internal unsafe static EncryptedSMTPMail.Recipient* edz(EncryptedSMTPMail.Recipient* _First, EncryptedSMTPMail.Recipient* _Last, EncryptedSMTPMail.Recipient* _Dest, std.recipient_wrap_alloc* _Al, EncryptedSMTPMail.Recipient* param4, std._Nonscalar_ptr_iterator_tag param5)
+	{
+		for (; _First != _Last; _First++, _Dest++)
+		{
+			Module1.MoveConstructRecipientAt(_Al, _Dest, _First);
+		}
+		return _Dest;
+	}
+
+	internal unsafe static void ebs(std.recipient_vector_storage* value)
+	{
+		*(std.recipient_vector*)value = default(std.recipient_vector);
+	}
+
+	internal unsafe static void ebv(std.string_vector_storage* value)
+	{
+		*(std.string_vector*)value = default(std.string_vector);
+	}
+
+	internal unsafe static ulong ebz(std.recipient_vector* vector)
+	{
+		return (ulong)(vector->_Myend - vector->_Myfirst);
+	}
+
+	internal unsafe static ulong ebk(std.recipient_vector* vector)
+	{
+		std.recipient_wrap_alloc allocator;
+		return Module1.RecipientMaxSize(Module1.GetRecipientAllocator((std.recipient_vector_val*)vector, &allocator));
+	}
+
+	/// <summary>
+	/// The value is copied aside first, since it may lie in the vector. Storage too small for the
+	/// new size is replaced by a block of the grown capacity; then the tail moves back from its
+	/// last element down, so each element is read before its place is written.
+	/// </summary>
+	internal unsafe static void eaz(std.recipient_vector* vector, std.recipient_vector_iterator* ret, std.recipient_vector_const_iterator _Where, ulong _Count, EncryptedSMTPMail.Recipient* _Val)
+	{
+		std.recipient_wrap_alloc allocator;
+		Module1.GetRecipientAllocator((std.recipient_vector_val*)vector, &allocator);
+		long num = _Where._Ptr - vector->_Myfirst;
+		ulong num2 = (ulong)(vector->_Mylast - vector->_Myfirst);
+		EncryptedSMTPMail.Recipient recipient;
+		Module1.ConstructRecipientAt(&allocator, &recipient, _Val);
+		if (Module1.ebz(vector) - num2 < _Count)
+		{
+			ulong num3 = Module1.GrowRecipientCapacity(vector, num2 + _Count);
+			EncryptedSMTPMail.Recipient* ptr = Module1.AllocateRecipients(&allocator, num3);
+			Module1.UninitializedMoveRecipients(vector->_Myfirst, vector->_Mylast, ptr, &allocator);
+			Module1.DestroyRecipients(vector->_Myfirst, vector->_Mylast, &allocator);
+			Module1.DeallocateRecipients(&allocator, vector->_Myfirst, Module1.ebz(vector));
+			vector->_Myfirst = ptr;
+			vector->_Mylast = ptr + num2;
+			vector->_Myend = ptr + num3;
+		}
+		EncryptedSMTPMail.Recipient* ptr2 = vector->_Myfirst + num;
+		for (EncryptedSMTPMail.Recipient* ptr3 = vector->_Mylast; ptr3 != ptr2; )
+		{
+			ptr3--;
+			Module1.MoveConstructRecipientAt(&allocator, ptr3 + _Count, ptr3);
+		}
+		Module1.UninitializedFillRecipients(ptr2, _Count, &recipient, &allocator);
+		vector->_Mylast += _Count;
+		Module1.DestroyRecipientAt(&allocator, &recipient);
+		Module1.ConstructRecipientIterator(ret, ptr2, (std._Container_base0*)vector);
+	}
+
+	internal unsafe static void eay(std.recipient_vector* vector)
+	{
+		std.recipient_wrap_alloc allocator;
+		Module1.GetRecipientAllocator((std.recipient_vector_val*)vector, &allocator);
+		Module1.DestroyRecipients(vector->_Myfirst, vector->_Mylast, &allocator);
+		Module1.DeallocateRecipients(&allocator, vector->_Myfirst, Module1.ebz(vector));
+		*vector = default(std.recipient_vector);
+	}
+
+	internal unsafe static ulong ear(std.string_vector* vector)
+	{
+		return (ulong)(vector->_Mylast - vector->_Myfirst);
+	}
+
+	internal unsafe static ulong egp(std.string_vector* vector)
+	{
+		return (ulong)(vector->_Myend - vector->_Myfirst);
+	}
+
+	internal unsafe static ulong egj(std.string_vector* vector)
+	{
+		return (ulong)(vector->_Myend - vector->_Mylast);
+	}
+
+	internal unsafe static ulong egk(std.string_vector* vector)
+	{
+		std.string_wrap_alloc allocator;
+		return Module1.StringMaxSize(Module1.GetStringAllocator((std.string_vector_val*)vector, &allocator));
+	}
+
+	internal unsafe static void ebe(std.string_vector* vector)
+	{
+		throw new ArgumentOutOfRangeException("_Pos", "invalid vector subscript");
+	}
+
+	internal unsafe static void egn(std.string_vector* vector)
+	{
+		throw new ArgumentException("vector too long");
+	}
+
+	internal static void eug()
+	{
+		throw new OutOfMemoryException();
+	}
+
+	internal unsafe static void egm(std.string_vector* vector, ulong _Count)
+	{
+		std.string_wrap_alloc allocator;
+		Module1.GetStringAllocator((std.string_vector_val*)vector, &allocator);
+		ulong num = Module1.ear(vector);
+		std.basic_string* ptr = Module1.AllocateStrings(&allocator, _Count);
+		Module1.UninitializedMoveStrings(vector->_Myfirst, vector->_Mylast, ptr, &allocator);
+		Module1.DestroyStrings(vector->_Myfirst, vector->_Mylast, &allocator);
+		Module1.DeallocateStrings(&allocator, vector->_Myfirst, Module1.egp(vector));
+		vector->_Myfirst = ptr;
+		vector->_Mylast = ptr + num;
+		vector->_Myend = ptr + _Count;
+	}
+
+	/// <summary>
+	/// The value is moved in at the end, then rotated back to its place.
+	/// </summary>
+	internal unsafe static void efv(std.string_vector* vector, std.string_vector_iterator* ret, std.string_vector_const_iterator _Where, std.basic_string* _Val)
+	{
+		long num = _Where._Ptr - vector->_Myfirst;
+		Module1.ReserveStrings(vector, 1uL);
+		std.string_wrap_alloc allocator;
+		Module1.GetStringAllocator((std.string_vector_val*)vector, &allocator);
+		Module1.ConstructStringAt(&allocator, vector->_Mylast, _Val);
+		vector->_Mylast++;
+		Module1.RotateStrings(vector->_Myfirst + num, vector->_Mylast - 1, vector->_Mylast, default(std.random_access_iterator_tag));
+		Module1.ConstructStringVectorIterator(ret, vector->_Myfirst + num, (std._Container_base0*)vector);
+	}
+
+	internal unsafe static void ehi(std.basic_string* _First, std.basic_string* _Mid, std.basic_string* _Last, long* param3, std.basic_string* param4)
+	{
+		std.basic_string* ptr = _Mid;
+		while (_First != ptr)
+		{
+			Module1.SwapStrings(_First++, ptr++);
+			if (ptr == _Last)
+			{
+				ptr = _Mid;
+			}
+			else if (_First == _Mid)
+			{
+				_Mid = ptr;
+			}
+		}
+	}
+
+	internal unsafe static std.basic_string* eht(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest, std.string_wrap_alloc* _Al, std.basic_string* param4, std._Nonscalar_ptr_iterator_tag param5)
+	{
+		for (; _First != _Last; _First++, _Dest++)
+		{
+			Module1.ConstructStringAt(_Al, _Dest, _First);
+		}
+		return _Dest;
+	}
+
+	internal unsafe static void ecy(std.basic_string* _First, std.basic_string* _Last, std.string_wrap_alloc* _Al, std._Nonscalar_ptr_iterator_tag param3)
+	{
+		for (; _First != _Last; _First++)
+		{
+			Module1.DestroyStringAt(_Al, _First);
+		}
+	}
+
+	internal unsafe static void ebd(std.string_vector* vector)
+	{
+		std.string_wrap_alloc allocator;
+		Module1.GetStringAllocator((std.string_vector_val*)vector, &allocator);
+		Module1.DestroyStrings(vector->_Myfirst, vector->_Mylast, &allocator);
+		Module1.DeallocateStrings(&allocator, vector->_Myfirst, Module1.egp(vector));
+		*vector = default(std.string_vector);
+	}
+
+	internal unsafe static string eeu(sbyte* _Ptr, ulong _Count)
+	{
+		return Encoding.Default.GetString((byte*)_Ptr, checked((int)_Count));
+	}
+
+	internal unsafe static int euv(std.ios_base* _Iosbase, int _Newfmtflags, int _Mask)
+	{
+		int fmtfl = _Iosbase->_Fmtfl;
+		_Iosbase->_Fmtfl = (fmtfl & ~_Mask) | (_Newfmtflags & _Mask);
+		return fmtfl;
+	}
+
+	internal unsafe static int euv(std.ios_base* _Iosbase, int _Newfmtflags)
+	{
+		int fmtfl = _Iosbase->_Fmtfl;
+		_Iosbase->_Fmtfl = fmtfl | _Newfmtflags;
+		return fmtfl;
+	}
+
+	internal unsafe static void eng(std.buffer_owner* owner)
+	{
+		Module1.delete(owner->_Ptr);
+		owner->_Ptr = null;
+	}
+
+	internal unsafe static void enl(std.small_buffer_owner* owner)
+	{
+		Module1.delete(owner->_Ptr);
+		owner->_Ptr = null;
+	}
+
+	internal unsafe static void enq(std.raw_buffer_owner* owner)
+	{
+		Module1.delete(owner->_Ptr);
+		owner->_Ptr = null;
+	}
+
+	internal unsafe static void enf(std.buffer_owner* owner, std.buffer_owner* _Right)
+	{
+		owner->_Ptr = _Right->_Ptr;
+		_Right->_Ptr = null;
+	}
+
+	internal unsafe static void enk(std.small_buffer_owner* owner, std.small_buffer_owner* _Right)
+	{
+		owner->_Ptr = _Right->_Ptr;
+		_Right->_Ptr = null;
+	}
+
+	internal unsafe static void enp(std.raw_buffer_owner* owner, std.raw_buffer_owner* _Right)
+	{
+		owner->_Ptr = _Right->_Ptr;
+		_Right->_Ptr = null;
+	}
+
+	private unsafe static void* globalLocale;
+
+	/// <summary>
+	/// The locale machinery is not rebuilt: one shared block, made on first use, stands for the
+	/// global locale.
+	/// </summary>
+	internal unsafe static void* ewp([MarshalAs(UnmanagedType.U1)] bool _Incref)
+	{
+		if (Module1.globalLocale == null)
+		{
+			Module1.globalLocale = Module1.@new(8uL);
+		}
+		return Module1.globalLocale;
+	}
+
+	/// <summary>
+	/// The stream machinery is not rebuilt, so a sentry holds nothing to release.
+	/// </summary>
+	internal unsafe static void ekr(std.basic_ostream._Sentry_base* operand)
+	{
+	}
+
+	/// <summary>
+	/// The exception machinery is not rebuilt, so an exception holds nothing to release.
+	/// </summary>
+	internal unsafe static void euf(std.exception* operand)
+	{
+	}
+}
