@@ -60,32 +60,32 @@ internal partial class Module1
 
 	internal unsafe static void DestroyMailString(EncryptedSMTPMail* operand, std.basic_string* param1)
 	{
-		Module1.dov(param1);
+		Module1.DestructString(param1);
 	}
 
 	internal unsafe static std.basic_string* AssignString(std.basic_string* ret, sbyte* _Ptr)
 	{
-		return Module1.dox(ret, _Ptr, Module1.cvu(_Ptr));
+		return Module1.AssignChars(ret, _Ptr, Module1.CharsLength(_Ptr));
 	}
 
 	internal unsafe static std.basic_string* InsertString(std.basic_string* ret, ulong _Off, sbyte* _Ptr)
 	{
-		return Module1.ead(ret, _Off, _Ptr, Module1.cvu(_Ptr));
+		return Module1.InsertChars(ret, _Off, _Ptr, Module1.CharsLength(_Ptr));
 	}
 
 	internal unsafe static void ClearString(std.basic_string* operand)
 	{
-		Module1.drb(operand, 0uL);
+		Module1.SetStringSize(operand, 0uL);
 	}
 
 	internal unsafe static ulong FindString(std.basic_string* _Left, sbyte* _Ptr, ulong _Off)
 	{
-		return Module1.eah(_Left, _Ptr, _Off, Module1.cvu(_Ptr));
+		return Module1.FindChars(_Left, _Ptr, _Off, Module1.CharsLength(_Ptr));
 	}
 
 	internal unsafe static void DestroyRecipientVector(std.recipient_vector* operand)
 	{
-		Module1.eay(operand);
+		Module1.ReleaseRecipientVector(operand);
 	}
 
 	internal unsafe static EncryptedSMTPMail.Recipient* RecipientAt(std.recipient_vector* vector, ulong _Pos)
@@ -97,22 +97,22 @@ internal partial class Module1
 
 	internal unsafe static std.recipient_vector_iterator* InsertRecipient(std.recipient_vector* vector, std.recipient_vector_iterator* ret, std.recipient_vector_const_iterator _Where, EncryptedSMTPMail.Recipient* _Val)
 	{
-		Module1.eaz(vector, ret, _Where, 1uL, _Val);
+		Module1.InsertRecipientCopies(vector, ret, _Where, 1uL, _Val);
 		return ret;
 	}
 
 	internal unsafe static void DestroyStringVector(std.string_vector* operand)
 	{
-		Module1.ebd(operand);
+		Module1.ReleaseStringVector(operand);
 	}
 
 	internal unsafe static std.basic_string* StringAtChecked(std.string_vector* vector, ulong _Pos)
 	{
 		// An out-of-range position goes to the vector's range failure path before any address is
 		// formed.
-		if (Module1.ear(vector) <= _Pos)
+		if (Module1.StringCount(vector) <= _Pos)
 		{
-			Module1.ebe(vector);
+			Module1.ThrowStringOutOfRange(vector);
 		}
 		// Strings are 32 bytes each, so position 2 is 64 bytes past the start of storage.
 		return (std.basic_string*)(*(long*)vector + (long)(_Pos * 32uL));
@@ -128,7 +128,7 @@ internal partial class Module1
 
 	internal unsafe static std.string_iterator* StringBegin(std.basic_string* _Left, std.string_iterator* ret)
 	{
-		Module1.ConstructStringIterator(ret, Module1.dqq((std._String_val*)_Left), (std._Container_base0*)_Left);
+		Module1.ConstructStringIterator(ret, Module1.StringValuePointer((std._String_val*)_Left), (std._Container_base0*)_Left);
 		return ret;
 	}
 
@@ -139,7 +139,7 @@ internal partial class Module1
 
 	internal unsafe static std.recipient_vector_val* ConstructRecipientVectorValue(std.recipient_vector_val* value, std.recipient_allocator* param1)
 	{
-		Module1.ebs((std.recipient_vector_storage*)value);
+		Module1.ConstructRecipientVectorStorage((std.recipient_vector_storage*)value);
 		return value;
 	}
 
@@ -150,7 +150,7 @@ internal partial class Module1
 
 	internal unsafe static std.string_vector_val* ConstructStringVectorValue(std.string_vector_val* value, std.string_allocator* param1)
 	{
-		Module1.ebv((std.string_vector_storage*)value);
+		Module1.ConstructStringVectorStorage((std.string_vector_storage*)value);
 		return value;
 	}
 
@@ -168,11 +168,11 @@ internal partial class Module1
 
 	internal unsafe static ulong GrowRecipientCapacity(std.recipient_vector* vector, ulong _Count)
 	{
-		ulong num = Module1.ebz(vector);
+		ulong num = Module1.RecipientCapacity(vector);
 		long num2;
 		// Grows capacity by half, as in 10 to 15; when adding half would pass the maximum size the
 		// grown value is taken as zero, so the requested count wins.
-		if (Module1.ebk(vector) - num / 2uL < num)
+		if (Module1.RecipientVectorMaxSize(vector) - num / 2uL < num)
 		{
 			num2 = 0L;
 		}
@@ -309,7 +309,7 @@ internal partial class Module1
 	internal unsafe static void DestroyRecipients(EncryptedSMTPMail.Recipient* _First, EncryptedSMTPMail.Recipient* _Last, std.recipient_wrap_alloc* _Al)
 	{
 		std._Nonscalar_ptr_iterator_tag param_ = Module1.RecipientPointerCategory(_First, _Last);
-		Module1.ecs(_First, _Last, _Al, param_);
+		Module1.DestroyRecipientElements(_First, _Last, _Al, param_);
 	}
 
 	internal unsafe static EncryptedSMTPMail.Recipient* ForwardRecipient(EncryptedSMTPMail.Recipient* _Val)
@@ -324,25 +324,25 @@ internal partial class Module1
 
 	internal unsafe static void FillRecipients(EncryptedSMTPMail.Recipient* _First, EncryptedSMTPMail.Recipient* _Last, EncryptedSMTPMail.Recipient* _Val)
 	{
-		Module1.edp(Module1.UnwrapRecipient(_First), Module1.UnwrapRecipient(_Last), _Val);
+		Module1.FillRecipientElements(Module1.UnwrapRecipient(_First), Module1.UnwrapRecipient(_Last), _Val);
 	}
 
 	internal unsafe static EncryptedSMTPMail.Recipient* CopyRecipients(EncryptedSMTPMail.Recipient* _First, EncryptedSMTPMail.Recipient* _Last, EncryptedSMTPMail.Recipient* _Dest)
 	{
 		std._Nonscalar_ptr_iterator_tag param_ = Module1.RecipientPointerCategory(_First, _Dest);
-		return Module1.ecx(_First, _Last, _Dest, param_);
+		return Module1.CopyRecipientElements(_First, _Last, _Dest, param_);
 	}
 
 	internal unsafe static void DestroyStrings(std.basic_string* _First, std.basic_string* _Last, std.string_wrap_alloc* _Al)
 	{
 		std._Nonscalar_ptr_iterator_tag param_ = Module1.StringPointerCategory(_First, _Last);
-		Module1.ecy(_First, _Last, _Al, param_);
+		Module1.DestroyStringElements(_First, _Last, _Al, param_);
 	}
 
 	internal unsafe static void UninitializedFillRecipients(EncryptedSMTPMail.Recipient* _First, ulong _Count, EncryptedSMTPMail.Recipient* _Pval, std.recipient_wrap_alloc* _Al)
 	{
 		std._Nonscalar_ptr_iterator_tag param_ = Module1.RecipientPointerCategory(_First, _First);
-		Module1.edr(_First, _Count, _Pval, _Al, Module1.NullRecipient(_First), param_);
+		Module1.ConstructRecipientElements(_First, _Count, _Pval, _Al, Module1.NullRecipient(_First), param_);
 	}
 
 	internal unsafe static EncryptedSMTPMail.Recipient* AllocateRecipientBlock(ulong _Count, EncryptedSMTPMail.Recipient* param1)
@@ -361,7 +361,7 @@ internal partial class Module1
 			// allocation.
 			if (ptr == null)
 			{
-				Module1.eug();
+				Module1.ThrowBadAlloc();
 			}
 		}
 		return (EncryptedSMTPMail.Recipient*)ptr;
@@ -423,7 +423,7 @@ internal partial class Module1
 	internal unsafe static EncryptedSMTPMail.Recipient* UninitializedMoveRecipients(EncryptedSMTPMail.Recipient* _First, EncryptedSMTPMail.Recipient* _Last, EncryptedSMTPMail.Recipient* _Dest, std.recipient_wrap_alloc* _Al)
 	{
 		std._Nonscalar_ptr_iterator_tag param_ = Module1.RecipientPointerCategory(_First, _Dest);
-		return Module1.edz(_First, _Last, _Dest, _Al, Module1.NullRecipient(_First), param_);
+		return Module1.MoveRecipientElements(_First, _Last, _Dest, _Al, Module1.NullRecipient(_First), param_);
 	}
 
 	internal unsafe static EncryptedSMTPMail.Recipient** StoreRecipientPointer(EncryptedSMTPMail.Recipient** _Dest, EncryptedSMTPMail.Recipient* _Src)
@@ -459,7 +459,7 @@ internal partial class Module1
 
 	internal unsafe static void ConstructRecipientWithAllocator(std.recipient_allocator* _Al, EncryptedSMTPMail.Recipient* _Ptr, EncryptedSMTPMail.Recipient* _Val)
 	{
-		Module1.eed(_Al, _Ptr, Module1.ForwardRecipientArgument(_Val));
+		Module1.CopyConstructRecipient(_Al, _Ptr, Module1.ForwardRecipientArgument(_Val));
 	}
 
 	internal unsafe static void DestroyRecipient(std.recipient_allocator* allocator, EncryptedSMTPMail.Recipient* _Ptr)
@@ -479,7 +479,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteRecipient(EncryptedSMTPMail.Recipient* operand, uint flags)
 	{
-		Module1.dzd(operand);
+		Module1.DestructRecipient(operand);
 		// Bit 0 of the flags decides whether the memory is freed after destruction; with zero the
 		// object is only destroyed.
 		if ((flags & 1u) != 0u)
@@ -491,7 +491,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteString(std.basic_string* operand, uint flags)
 	{
-		Module1.dov(operand);
+		Module1.DestructString(operand);
 		// As for recipients, only bit 0 of the flags frees the storage after the string is
 		// destroyed.
 		if ((flags & 1u) != 0u)
@@ -508,7 +508,7 @@ internal partial class Module1
 
 	internal unsafe static void MoveConstructRecipientWithAllocator(std.recipient_allocator* _Al, EncryptedSMTPMail.Recipient* _Ptr, EncryptedSMTPMail.Recipient* _Val)
 	{
-		Module1.eel(_Al, _Ptr, Module1.MoveRecipientArgument(_Val));
+		Module1.MoveConstructRecipient(_Al, _Ptr, Module1.MoveRecipientArgument(_Val));
 	}
 
 	internal unsafe static ulong WideCharCount(sbyte* _str, ulong _count)
@@ -541,7 +541,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = Module1.eeu(*_from_object, Module1.strlen(*_from_object));
+			result = Module1.AnsiToManagedString(*_from_object, Module1.strlen(*_from_object));
 		}
 		return result;
 	}
@@ -584,12 +584,12 @@ internal partial class Module1
 
 	internal unsafe static std.basic_string* ConstructString(std.basic_string* ret, sbyte* _Ptr)
 	{
-		return Module1.dqi(ret, _Ptr);
+		return Module1.ConstructStringFromChars(ret, _Ptr);
 	}
 
 	internal unsafe static std.string_vector_iterator* InsertStringAt(std.string_vector* vector, std.string_vector_iterator* ret, std.string_vector_const_iterator _Where, std.basic_string* _Val)
 	{
-		Module1.efv(vector, ret, _Where, Module1.MoveStringArgument(_Val));
+		Module1.EmplaceString(vector, ret, _Where, Module1.MoveStringArgument(_Val));
 		return ret;
 	}
 
@@ -614,14 +614,14 @@ internal partial class Module1
 		{
 			num2 = 18446744073709551615uL;
 		}
-		char* value = (char*)Module1.eul(num2);
+		char* value = (char*)Module1.@new(num2);
 		*(long*)ret = (long)value;
 		return ret;
 	}
 
 	internal unsafe static void FreeWideBuffer(msclr.interop.details.wchar_buffer* operand)
 	{
-		Module1.eub(*(long*)operand);
+		Module1.delete((void*)(*(long*)operand));
 	}
 
 	internal unsafe static char* WideBufferPointer(msclr.interop.details.wchar_buffer* buffer)
@@ -631,14 +631,14 @@ internal partial class Module1
 
 	internal unsafe static msclr.interop.details.char_buffer* AllocateCharBuffer(msclr.interop.details.char_buffer* ret, ulong _size)
 	{
-		sbyte* value = (sbyte*)Module1.eul(_size);
+		sbyte* value = (sbyte*)Module1.@new(_size);
 		*(long*)ret = (long)value;
 		return ret;
 	}
 
 	internal unsafe static void FreeCharBuffer(msclr.interop.details.char_buffer* operand)
 	{
-		Module1.eub(*(long*)operand);
+		Module1.delete((void*)(*(long*)operand));
 	}
 
 	internal unsafe static sbyte* CharBufferPointer(msclr.interop.details.char_buffer* buffer)
@@ -686,7 +686,7 @@ internal partial class Module1
 
 	internal unsafe static std.basic_string* InsertWholeString(std.basic_string* ret, ulong _Off, std.basic_string* _Right)
 	{
-		return Module1.ead(ret, _Off, _Right, 0uL, 18446744073709551615uL);
+		return Module1.InsertSubstring(ret, _Off, _Right, 0uL, 18446744073709551615uL);
 	}
 
 	internal unsafe static std.string_vector_iterator* RetreatStringVectorIterator(std.string_vector_iterator* ret, long _Off)
@@ -697,16 +697,16 @@ internal partial class Module1
 	internal unsafe static void ReserveStrings(std.string_vector* vector, ulong _Count)
 	{
 		// Nothing is reallocated when the current capacity already covers the request.
-		if (Module1.egj(vector) < _Count)
+		if (Module1.UnusedStringCapacity(vector) < _Count)
 		{
 			// Fails through the length error path when the new size would pass the maximum.
-			if (Module1.egk(vector) - Module1.ear(vector) < _Count)
+			if (Module1.StringVectorMaxSize(vector) - Module1.StringCount(vector) < _Count)
 			{
-				Module1.egn(vector);
+				Module1.ThrowStringVectorTooLong(vector);
 			}
 			// New capacity follows the growth rule, so reserving may give more room than asked
 			// for.
-			Module1.egm(vector, Module1.GrowStringCapacity(vector, Module1.ear(vector) + _Count));
+			Module1.ReallocateStrings(vector, Module1.GrowStringCapacity(vector, Module1.StringCount(vector) + _Count));
 		}
 	}
 
@@ -731,11 +731,11 @@ internal partial class Module1
 
 	internal unsafe static ulong GrowStringCapacity(std.string_vector* vector, ulong _Count)
 	{
-		ulong num = Module1.egp(vector);
+		ulong num = Module1.StringCapacity(vector);
 		long num2;
 		// Same growth rule as for recipients: 8 becomes 12, and a capacity too close to the
 		// maximum falls back to the requested count.
-		if (Module1.egk(vector) - num / 2uL < num)
+		if (Module1.StringVectorMaxSize(vector) - num / 2uL < num)
 		{
 			num2 = 0L;
 		}
@@ -798,12 +798,12 @@ internal partial class Module1
 
 	internal unsafe static void ConstructStringAt(std.string_wrap_alloc* allocator, std.basic_string* _Ptr, std.basic_string* _Val)
 	{
-		Module1.ConstructStringWithAllocator((std.string_allocator*)allocator, _Ptr, Module1.duc(_Val));
+		Module1.ConstructStringWithAllocator((std.string_allocator*)allocator, _Ptr, Module1.MoveString(_Val));
 	}
 
 	internal unsafe static void RotateStrings(std.basic_string* _First, std.basic_string* _Mid, std.basic_string* _Last, std.random_access_iterator_tag param3)
 	{
-		Module1.ehi(_First, _Mid, _Last, Module1.StringDistanceType(_First), Module1.StringValueType(_First));
+		Module1.RotateStringElements(_First, _Mid, _Last, Module1.StringDistanceType(_First), Module1.StringValueType(_First));
 	}
 
 	internal unsafe static std.basic_string* AllocateStringBlock(ulong _Count, std.basic_string* param1)
@@ -820,7 +820,7 @@ internal partial class Module1
 			}
 			if (ptr == null)
 			{
-				Module1.eug();
+				Module1.ThrowBadAlloc();
 			}
 		}
 		return (std.basic_string*)ptr;
@@ -833,7 +833,7 @@ internal partial class Module1
 
 	internal unsafe static void ConstructStringWithAllocator(std.string_allocator* _Al, std.basic_string* _Ptr, std.basic_string* _Val)
 	{
-		Module1.ehn(_Al, _Ptr, Module1.duc(_Val));
+		Module1.MoveConstructString(_Al, _Ptr, Module1.MoveString(_Val));
 	}
 
 	internal unsafe static long* StringDistanceType(std.basic_string* param0)
@@ -877,7 +877,7 @@ internal partial class Module1
 	internal unsafe static std.basic_string* UninitializedMoveStrings(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest, std.string_wrap_alloc* _Al)
 	{
 		std._Nonscalar_ptr_iterator_tag param_ = Module1.StringPointerCategory(_First, _Dest);
-		return Module1.eht(_First, _Last, _Dest, _Al, Module1.StringValueType(_First), param_);
+		return Module1.MoveStringElements(_First, _Last, _Dest, _Al, Module1.StringValueType(_First), param_);
 	}
 
 	internal unsafe static std.basic_string** StoreStringPointer(std.basic_string** _Dest, std.basic_string* _Src)
@@ -888,7 +888,7 @@ internal partial class Module1
 
 	internal unsafe static void SwapStringValues(std.basic_string* _Left, std.basic_string* _Right)
 	{
-		Module1.dpc(_Left, _Right);
+		Module1.SwapStringStorage(_Left, _Right);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -938,31 +938,31 @@ internal partial class Module1
 
 	internal unsafe static void DestroyRangeError(std.range_error* param0)
 	{
-		Module1.euf((std.exception*)param0);
+		Module1.DestroyException((std.exception*)param0);
 	}
 
 	internal unsafe static std.locale* ConstructLocale(std.locale* ret)
 	{
-		*(long*)ret = (long)Module1.ewp(true);
+		*(long*)ret = (long)Module1.GlobalLocale(true);
 		return ret;
 	}
 
 	internal unsafe static std.ios_base* SetHex(std.ios_base* _Iosbase)
 	{
 		// Sets the hex flag within the base field mask so any other base flag is cleared.
-		Module1.euv(_Iosbase, 2048, 3584);
+		Module1.SetFormatFlags(_Iosbase, 2048, 3584);
 		return _Iosbase;
 	}
 
 	internal unsafe static std.ios_base* SetUppercase(std.ios_base* _Iosbase)
 	{
-		Module1.euv(_Iosbase, 4);
+		Module1.SetFormatFlags(_Iosbase, 4);
 		return _Iosbase;
 	}
 
 	internal unsafe static void DestroySentry(std.basic_ostream.sentry* operand)
 	{
-		Module1.ekr((std.basic_ostream._Sentry_base*)operand);
+		Module1.DestroySentryBase((std.basic_ostream._Sentry_base*)operand);
 	}
 
 	internal unsafe static int GmTime(tm* _Tm, long* _Time)
@@ -1041,25 +1041,25 @@ internal partial class Module1
 
 	internal unsafe static std.basic_string* NormalizeString(std.basic_string* a_String)
 	{
-		return Module1.ejm(Module1.ejn(a_String));
+		return Module1.TrimLeft(Module1.TrimRight(a_String));
 	}
 
-	internal unsafe static std.basic_string* ejn(std.basic_string* a_String)
+	internal unsafe static std.basic_string* TrimRight(std.basic_string* a_String)
 	{
-		sbyte* ptr = Module1.dqq((std._String_val*)a_String);
+		sbyte* ptr = Module1.StringValuePointer((std._String_val*)a_String);
 		ulong num = a_String->_Mysize;
 		// Trailing space, \t, \n, \v, \f and \r (9 to 13) are cut by shortening the size.
 		while (num != 0uL && (ptr[num - 1uL] == 32 || (ptr[num - 1uL] >= 9 && ptr[num - 1uL] <= 13)))
 		{
 			num--;
 		}
-		Module1.drb(a_String, num);
+		Module1.SetStringSize(a_String, num);
 		return a_String;
 	}
 
-	internal unsafe static std.basic_string* ejm(std.basic_string* a_String)
+	internal unsafe static std.basic_string* TrimLeft(std.basic_string* a_String)
 	{
-		sbyte* ptr = Module1.dqq((std._String_val*)a_String);
+		sbyte* ptr = Module1.StringValuePointer((std._String_val*)a_String);
 		ulong num = a_String->_Mysize;
 		ulong num2 = 0uL;
 		while (num2 < num && (ptr[num2] == 32 || (ptr[num2] >= 9 && ptr[num2] <= 13)))
@@ -1071,7 +1071,7 @@ internal partial class Module1
 		{
 			ptr[num3 - num2] = ptr[num3];
 		}
-		Module1.drb(a_String, num - num2);
+		Module1.SetStringSize(a_String, num - num2);
 		return a_String;
 	}
 
@@ -1116,8 +1116,8 @@ internal partial class Module1
 		if (holder != _Right)
 		{
 			// The held buffer is released before taking over the other one so it is not leaked.
-			Module1.eng((std.buffer_owner*)holder);
-			Module1.enf((std.buffer_owner*)holder, (std.buffer_owner*)_Right);
+			Module1.FreeHeldBuffer((std.buffer_owner*)holder);
+			Module1.TakeHeldBuffer((std.buffer_owner*)holder, (std.buffer_owner*)_Right);
 		}
 		return holder;
 	}
@@ -1127,8 +1127,8 @@ internal partial class Module1
 		// Same self-assignment guard as the larger holder.
 		if (holder != _Right)
 		{
-			Module1.enl((std.small_buffer_owner*)holder);
-			Module1.enk((std.small_buffer_owner*)holder, (std.small_buffer_owner*)_Right);
+			Module1.FreeHeldSmallBuffer((std.small_buffer_owner*)holder);
+			Module1.TakeHeldSmallBuffer((std.small_buffer_owner*)holder, (std.small_buffer_owner*)_Right);
 		}
 		return holder;
 	}
@@ -1138,8 +1138,8 @@ internal partial class Module1
 		// Same self-assignment guard as the other holders.
 		if (holder != _Right)
 		{
-			Module1.enq((std.raw_buffer_owner*)holder);
-			Module1.enp((std.raw_buffer_owner*)holder, (std.raw_buffer_owner*)_Right);
+			Module1.FreeHeldRawBuffer((std.raw_buffer_owner*)holder);
+			Module1.TakeHeldRawBuffer((std.raw_buffer_owner*)holder, (std.raw_buffer_owner*)_Right);
 		}
 		return holder;
 	}
@@ -1169,17 +1169,17 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseBufferOwner(std.buffer_owner* owner)
 	{
-		Module1.eng(owner);
+		Module1.FreeHeldBuffer(owner);
 	}
 
 	internal unsafe static void ReleaseSmallBufferOwner(std.small_buffer_owner* owner)
 	{
-		Module1.enl(owner);
+		Module1.FreeHeldSmallBuffer(owner);
 	}
 
 	internal unsafe static void ReleaseRawBufferOwner(std.raw_buffer_owner* owner)
 	{
-		Module1.enq(owner);
+		Module1.FreeHeldRawBuffer(owner);
 	}
 
 	internal unsafe static std.memory_resource* SelectOtherResource(std.memory_resource* resource, std.memory_resource* _Other)

@@ -65,19 +65,13 @@ internal partial class Module1
 	internal unsafe static extern int ungetc(int _Ch, _iobuf* _File);
 
 	/// <summary>
-	/// operator new: the C library's malloc; a failed allocation gives null.
+	/// operator new and new[]: the C library's malloc; a failed allocation gives null.
 	/// </summary>
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "malloc")]
 	internal unsafe static extern void* @new(ulong _Size);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "free")]
 	internal unsafe static extern void delete(void* _Ptr);
-
-	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "malloc")]
-	internal unsafe static extern void* eul(ulong _Size);
-
-	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "free")]
-	internal static extern void eub(long _Ptr);
 
 	internal unsafe static long _time64(long* _Time)
 	{

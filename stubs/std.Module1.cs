@@ -8,40 +8,40 @@ using System.Text;
 
 internal partial class Module1
 {
-	internal unsafe static ulong cvu(sbyte* _Ptr)
+	internal unsafe static ulong CharsLength(sbyte* _Ptr)
 	{
 		return Module1.strlen(_Ptr);
 	}
 
-	internal unsafe static sbyte* dqq(std._String_val* value)
+	internal unsafe static sbyte* StringValuePointer(std._String_val* value)
 	{
 		return ((std.basic_string*)value)->_Ptr;
 	}
 
-	internal unsafe static std.basic_string* dqi(std.basic_string* ret, sbyte* _Ptr)
+	internal unsafe static std.basic_string* ConstructStringFromChars(std.basic_string* ret, sbyte* _Ptr)
 	{
 		*ret = default(std.basic_string);
 		return Module1.AssignString(ret, _Ptr);
 	}
 
-	internal unsafe static std.basic_string* dox(std.basic_string* ret, sbyte* _Ptr, ulong _Count)
+	internal unsafe static std.basic_string* AssignChars(std.basic_string* ret, sbyte* _Ptr, ulong _Count)
 	{
-		// The old characters stay until ead has copied, so _Ptr may point into them.
+		// The old characters stay until InsertChars has copied, so _Ptr may point into them.
 		ret->_Mysize = 0uL;
-		return Module1.ead(ret, 0uL, _Ptr, _Count);
+		return Module1.InsertChars(ret, 0uL, _Ptr, _Count);
 	}
 
 	/// <summary>
 	/// Inserts into new storage of exactly the new size, copying before the old storage is freed,
 	/// so _Ptr may point into the string itself.
 	/// </summary>
-	internal unsafe static std.basic_string* ead(std.basic_string* ret, ulong _Off, sbyte* _Ptr, ulong _Count)
+	internal unsafe static std.basic_string* InsertChars(std.basic_string* ret, ulong _Off, sbyte* _Ptr, ulong _Count)
 	{
 		ulong num = ret->_Mysize + _Count;
 		sbyte* ptr = (sbyte*)Module1.@new(num + 1uL);
 		if (ptr == null)
 		{
-			Module1.eug();
+			Module1.ThrowBadAlloc();
 		}
 		Buffer.MemoryCopy(ret->_Ptr, ptr, (long)num, (long)_Off);
 		Buffer.MemoryCopy(_Ptr, ptr + _Off, (long)_Count, (long)_Count);
@@ -54,16 +54,16 @@ internal partial class Module1
 		return ret;
 	}
 
-	internal unsafe static std.basic_string* ead(std.basic_string* ret, ulong _Off, std.basic_string* _Right, ulong _Roff, ulong _Count)
+	internal unsafe static std.basic_string* InsertSubstring(std.basic_string* ret, ulong _Off, std.basic_string* _Right, ulong _Roff, ulong _Count)
 	{
 		if (_Count > _Right->_Mysize - _Roff)
 		{
 			_Count = _Right->_Mysize - _Roff;
 		}
-		return Module1.ead(ret, _Off, _Right->_Ptr + _Roff, _Count);
+		return Module1.InsertChars(ret, _Off, _Right->_Ptr + _Roff, _Count);
 	}
 
-	internal unsafe static void drb(std.basic_string* ret, ulong _Newsize)
+	internal unsafe static void SetStringSize(std.basic_string* ret, ulong _Newsize)
 	{
 		ret->_Mysize = _Newsize;
 		if (ret->_Ptr != null)
@@ -72,7 +72,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static ulong eah(std.basic_string* _Left, sbyte* _Ptr, ulong _Off, ulong _Count)
+	internal unsafe static ulong FindChars(std.basic_string* _Left, sbyte* _Ptr, ulong _Off, ulong _Count)
 	{
 		for (ulong num = _Off; num + _Count <= _Left->_Mysize; num++)
 		{
@@ -84,49 +84,49 @@ internal partial class Module1
 		return ulong.MaxValue;
 	}
 
-	internal unsafe static void dov(std.basic_string* operand)
+	internal unsafe static void DestructString(std.basic_string* operand)
 	{
 		Module1.delete(operand->_Ptr);
 	}
 
-	internal unsafe static std.basic_string* duc(std.basic_string* _Arg)
+	internal unsafe static std.basic_string* MoveString(std.basic_string* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal unsafe static void dpc(std.basic_string* _Left, std.basic_string* _Right)
+	internal unsafe static void SwapStringStorage(std.basic_string* _Left, std.basic_string* _Right)
 	{
 		std.basic_string basic_string = *_Left;
 		*_Left = *_Right;
 		*_Right = basic_string;
 	}
 
-	internal unsafe static void ehn(std.string_allocator* _Al, std.basic_string* _Ptr, std.basic_string* _Val)
+	internal unsafe static void MoveConstructString(std.string_allocator* _Al, std.basic_string* _Ptr, std.basic_string* _Val)
 	{
 		*_Ptr = *_Val;
 		*_Val = default(std.basic_string);
 	}
 
-	internal unsafe static void eed(std.recipient_allocator* _Al, EncryptedSMTPMail.Recipient* _Ptr, EncryptedSMTPMail.Recipient* _Val)
+	internal unsafe static void CopyConstructRecipient(std.recipient_allocator* _Al, EncryptedSMTPMail.Recipient* _Ptr, EncryptedSMTPMail.Recipient* _Val)
 	{
 		*_Ptr = default(EncryptedSMTPMail.Recipient);
 		Module1.InsertWholeString(&_Ptr->Name, 0uL, &_Val->Name);
 		Module1.InsertWholeString(&_Ptr->Address, 0uL, &_Val->Address);
 	}
 
-	internal unsafe static void eel(std.recipient_allocator* _Al, EncryptedSMTPMail.Recipient* _Ptr, EncryptedSMTPMail.Recipient* _Val)
+	internal unsafe static void MoveConstructRecipient(std.recipient_allocator* _Al, EncryptedSMTPMail.Recipient* _Ptr, EncryptedSMTPMail.Recipient* _Val)
 	{
 		*_Ptr = *_Val;
 		*_Val = default(EncryptedSMTPMail.Recipient);
 	}
 
-	internal unsafe static void dzd(EncryptedSMTPMail.Recipient* operand)
+	internal unsafe static void DestructRecipient(EncryptedSMTPMail.Recipient* operand)
 	{
-		Module1.dov(&operand->Name);
-		Module1.dov(&operand->Address);
+		Module1.DestructString(&operand->Name);
+		Module1.DestructString(&operand->Address);
 	}
 
-	internal unsafe static void ecs(EncryptedSMTPMail.Recipient* _First, EncryptedSMTPMail.Recipient* _Last, std.recipient_wrap_alloc* _Al, std._Nonscalar_ptr_iterator_tag param3)
+	internal unsafe static void DestroyRecipientElements(EncryptedSMTPMail.Recipient* _First, EncryptedSMTPMail.Recipient* _Last, std.recipient_wrap_alloc* _Al, std._Nonscalar_ptr_iterator_tag param3)
 	{
 		for (; _First != _Last; _First++)
 		{
@@ -134,7 +134,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void edp(EncryptedSMTPMail.Recipient* _First, EncryptedSMTPMail.Recipient* _Last, EncryptedSMTPMail.Recipient* _Val)
+	internal unsafe static void FillRecipientElements(EncryptedSMTPMail.Recipient* _First, EncryptedSMTPMail.Recipient* _Last, EncryptedSMTPMail.Recipient* _Val)
 	{
 		for (; _First != _Last; _First++)
 		{
@@ -142,17 +142,17 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static EncryptedSMTPMail.Recipient* ecx(EncryptedSMTPMail.Recipient* _First, EncryptedSMTPMail.Recipient* _Last, EncryptedSMTPMail.Recipient* _Dest, std._Nonscalar_ptr_iterator_tag param3)
+	internal unsafe static EncryptedSMTPMail.Recipient* CopyRecipientElements(EncryptedSMTPMail.Recipient* _First, EncryptedSMTPMail.Recipient* _Last, EncryptedSMTPMail.Recipient* _Dest, std._Nonscalar_ptr_iterator_tag param3)
 	{
 		for (; _First != _Last; _First++, _Dest++)
 		{
-			Module1.dox(&_Dest->Name, _First->Name._Ptr, _First->Name._Mysize);
-			Module1.dox(&_Dest->Address, _First->Address._Ptr, _First->Address._Mysize);
+			Module1.AssignChars(&_Dest->Name, _First->Name._Ptr, _First->Name._Mysize);
+			Module1.AssignChars(&_Dest->Address, _First->Address._Ptr, _First->Address._Mysize);
 		}
 		return _Dest;
 	}
 
-	internal unsafe static void edr(EncryptedSMTPMail.Recipient* _First, ulong _Count, EncryptedSMTPMail.Recipient* _Pval, std.recipient_wrap_alloc* _Al, EncryptedSMTPMail.Recipient* param4, std._Nonscalar_ptr_iterator_tag param5)
+	internal unsafe static void ConstructRecipientElements(EncryptedSMTPMail.Recipient* _First, ulong _Count, EncryptedSMTPMail.Recipient* _Pval, std.recipient_wrap_alloc* _Al, EncryptedSMTPMail.Recipient* param4, std._Nonscalar_ptr_iterator_tag param5)
 	{
 		for (; _Count != 0uL; _Count--, _First++)
 		{
@@ -160,7 +160,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static EncryptedSMTPMail.Recipient* edz(EncryptedSMTPMail.Recipient* _First, EncryptedSMTPMail.Recipient* _Last, EncryptedSMTPMail.Recipient* _Dest, std.recipient_wrap_alloc* _Al, EncryptedSMTPMail.Recipient* param4, std._Nonscalar_ptr_iterator_tag param5)
+	internal unsafe static EncryptedSMTPMail.Recipient* MoveRecipientElements(EncryptedSMTPMail.Recipient* _First, EncryptedSMTPMail.Recipient* _Last, EncryptedSMTPMail.Recipient* _Dest, std.recipient_wrap_alloc* _Al, EncryptedSMTPMail.Recipient* param4, std._Nonscalar_ptr_iterator_tag param5)
 	{
 		for (; _First != _Last; _First++, _Dest++)
 		{
@@ -169,22 +169,22 @@ internal partial class Module1
 		return _Dest;
 	}
 
-	internal unsafe static void ebs(std.recipient_vector_storage* value)
+	internal unsafe static void ConstructRecipientVectorStorage(std.recipient_vector_storage* value)
 	{
 		*(std.recipient_vector*)value = default(std.recipient_vector);
 	}
 
-	internal unsafe static void ebv(std.string_vector_storage* value)
+	internal unsafe static void ConstructStringVectorStorage(std.string_vector_storage* value)
 	{
 		*(std.string_vector*)value = default(std.string_vector);
 	}
 
-	internal unsafe static ulong ebz(std.recipient_vector* vector)
+	internal unsafe static ulong RecipientCapacity(std.recipient_vector* vector)
 	{
 		return (ulong)(vector->_Myend - vector->_Myfirst);
 	}
 
-	internal unsafe static ulong ebk(std.recipient_vector* vector)
+	internal unsafe static ulong RecipientVectorMaxSize(std.recipient_vector* vector)
 	{
 		std.recipient_wrap_alloc allocator;
 		return Module1.RecipientMaxSize(Module1.GetRecipientAllocator((std.recipient_vector_val*)vector, &allocator));
@@ -195,7 +195,7 @@ internal partial class Module1
 	/// new size is replaced by a block of the grown capacity; then the tail moves back from its
 	/// last element down, so each element is read before its place is written.
 	/// </summary>
-	internal unsafe static void eaz(std.recipient_vector* vector, std.recipient_vector_iterator* ret, std.recipient_vector_const_iterator _Where, ulong _Count, EncryptedSMTPMail.Recipient* _Val)
+	internal unsafe static void InsertRecipientCopies(std.recipient_vector* vector, std.recipient_vector_iterator* ret, std.recipient_vector_const_iterator _Where, ulong _Count, EncryptedSMTPMail.Recipient* _Val)
 	{
 		std.recipient_wrap_alloc allocator;
 		Module1.GetRecipientAllocator((std.recipient_vector_val*)vector, &allocator);
@@ -203,13 +203,13 @@ internal partial class Module1
 		ulong num2 = (ulong)(vector->_Mylast - vector->_Myfirst);
 		EncryptedSMTPMail.Recipient recipient;
 		Module1.ConstructRecipientAt(&allocator, &recipient, _Val);
-		if (Module1.ebz(vector) - num2 < _Count)
+		if (Module1.RecipientCapacity(vector) - num2 < _Count)
 		{
 			ulong num3 = Module1.GrowRecipientCapacity(vector, num2 + _Count);
 			EncryptedSMTPMail.Recipient* ptr = Module1.AllocateRecipients(&allocator, num3);
 			Module1.UninitializedMoveRecipients(vector->_Myfirst, vector->_Mylast, ptr, &allocator);
 			Module1.DestroyRecipients(vector->_Myfirst, vector->_Mylast, &allocator);
-			Module1.DeallocateRecipients(&allocator, vector->_Myfirst, Module1.ebz(vector));
+			Module1.DeallocateRecipients(&allocator, vector->_Myfirst, Module1.RecipientCapacity(vector));
 			vector->_Myfirst = ptr;
 			vector->_Mylast = ptr + num2;
 			vector->_Myend = ptr + num3;
@@ -226,60 +226,60 @@ internal partial class Module1
 		Module1.ConstructRecipientIterator(ret, ptr2, (std._Container_base0*)vector);
 	}
 
-	internal unsafe static void eay(std.recipient_vector* vector)
+	internal unsafe static void ReleaseRecipientVector(std.recipient_vector* vector)
 	{
 		std.recipient_wrap_alloc allocator;
 		Module1.GetRecipientAllocator((std.recipient_vector_val*)vector, &allocator);
 		Module1.DestroyRecipients(vector->_Myfirst, vector->_Mylast, &allocator);
-		Module1.DeallocateRecipients(&allocator, vector->_Myfirst, Module1.ebz(vector));
+		Module1.DeallocateRecipients(&allocator, vector->_Myfirst, Module1.RecipientCapacity(vector));
 		*vector = default(std.recipient_vector);
 	}
 
-	internal unsafe static ulong ear(std.string_vector* vector)
+	internal unsafe static ulong StringCount(std.string_vector* vector)
 	{
 		return (ulong)(vector->_Mylast - vector->_Myfirst);
 	}
 
-	internal unsafe static ulong egp(std.string_vector* vector)
+	internal unsafe static ulong StringCapacity(std.string_vector* vector)
 	{
 		return (ulong)(vector->_Myend - vector->_Myfirst);
 	}
 
-	internal unsafe static ulong egj(std.string_vector* vector)
+	internal unsafe static ulong UnusedStringCapacity(std.string_vector* vector)
 	{
 		return (ulong)(vector->_Myend - vector->_Mylast);
 	}
 
-	internal unsafe static ulong egk(std.string_vector* vector)
+	internal unsafe static ulong StringVectorMaxSize(std.string_vector* vector)
 	{
 		std.string_wrap_alloc allocator;
 		return Module1.StringMaxSize(Module1.GetStringAllocator((std.string_vector_val*)vector, &allocator));
 	}
 
-	internal unsafe static void ebe(std.string_vector* vector)
+	internal unsafe static void ThrowStringOutOfRange(std.string_vector* vector)
 	{
 		throw new ArgumentOutOfRangeException("_Pos", "invalid vector subscript");
 	}
 
-	internal unsafe static void egn(std.string_vector* vector)
+	internal unsafe static void ThrowStringVectorTooLong(std.string_vector* vector)
 	{
 		throw new ArgumentException("vector too long");
 	}
 
-	internal static void eug()
+	internal static void ThrowBadAlloc()
 	{
 		throw new OutOfMemoryException();
 	}
 
-	internal unsafe static void egm(std.string_vector* vector, ulong _Count)
+	internal unsafe static void ReallocateStrings(std.string_vector* vector, ulong _Count)
 	{
 		std.string_wrap_alloc allocator;
 		Module1.GetStringAllocator((std.string_vector_val*)vector, &allocator);
-		ulong num = Module1.ear(vector);
+		ulong num = Module1.StringCount(vector);
 		std.basic_string* ptr = Module1.AllocateStrings(&allocator, _Count);
 		Module1.UninitializedMoveStrings(vector->_Myfirst, vector->_Mylast, ptr, &allocator);
 		Module1.DestroyStrings(vector->_Myfirst, vector->_Mylast, &allocator);
-		Module1.DeallocateStrings(&allocator, vector->_Myfirst, Module1.egp(vector));
+		Module1.DeallocateStrings(&allocator, vector->_Myfirst, Module1.StringCapacity(vector));
 		vector->_Myfirst = ptr;
 		vector->_Mylast = ptr + num;
 		vector->_Myend = ptr + _Count;
@@ -288,7 +288,7 @@ internal partial class Module1
 	/// <summary>
 	/// The value is moved in at the end, then rotated back to its place.
 	/// </summary>
-	internal unsafe static void efv(std.string_vector* vector, std.string_vector_iterator* ret, std.string_vector_const_iterator _Where, std.basic_string* _Val)
+	internal unsafe static void EmplaceString(std.string_vector* vector, std.string_vector_iterator* ret, std.string_vector_const_iterator _Where, std.basic_string* _Val)
 	{
 		long num = _Where._Ptr - vector->_Myfirst;
 		Module1.ReserveStrings(vector, 1uL);
@@ -300,7 +300,7 @@ internal partial class Module1
 		Module1.ConstructStringVectorIterator(ret, vector->_Myfirst + num, (std._Container_base0*)vector);
 	}
 
-	internal unsafe static void ehi(std.basic_string* _First, std.basic_string* _Mid, std.basic_string* _Last, long* param3, std.basic_string* param4)
+	internal unsafe static void RotateStringElements(std.basic_string* _First, std.basic_string* _Mid, std.basic_string* _Last, long* param3, std.basic_string* param4)
 	{
 		std.basic_string* ptr = _Mid;
 		while (_First != ptr)
@@ -317,7 +317,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.basic_string* eht(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest, std.string_wrap_alloc* _Al, std.basic_string* param4, std._Nonscalar_ptr_iterator_tag param5)
+	internal unsafe static std.basic_string* MoveStringElements(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest, std.string_wrap_alloc* _Al, std.basic_string* param4, std._Nonscalar_ptr_iterator_tag param5)
 	{
 		for (; _First != _Last; _First++, _Dest++)
 		{
@@ -326,7 +326,7 @@ internal partial class Module1
 		return _Dest;
 	}
 
-	internal unsafe static void ecy(std.basic_string* _First, std.basic_string* _Last, std.string_wrap_alloc* _Al, std._Nonscalar_ptr_iterator_tag param3)
+	internal unsafe static void DestroyStringElements(std.basic_string* _First, std.basic_string* _Last, std.string_wrap_alloc* _Al, std._Nonscalar_ptr_iterator_tag param3)
 	{
 		for (; _First != _Last; _First++)
 		{
@@ -334,65 +334,65 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void ebd(std.string_vector* vector)
+	internal unsafe static void ReleaseStringVector(std.string_vector* vector)
 	{
 		std.string_wrap_alloc allocator;
 		Module1.GetStringAllocator((std.string_vector_val*)vector, &allocator);
 		Module1.DestroyStrings(vector->_Myfirst, vector->_Mylast, &allocator);
-		Module1.DeallocateStrings(&allocator, vector->_Myfirst, Module1.egp(vector));
+		Module1.DeallocateStrings(&allocator, vector->_Myfirst, Module1.StringCapacity(vector));
 		*vector = default(std.string_vector);
 	}
 
-	internal unsafe static string eeu(sbyte* _Ptr, ulong _Count)
+	internal unsafe static string AnsiToManagedString(sbyte* _Ptr, ulong _Count)
 	{
 		return Encoding.Default.GetString((byte*)_Ptr, checked((int)_Count));
 	}
 
-	internal unsafe static int euv(std.ios_base* _Iosbase, int _Newfmtflags, int _Mask)
+	internal unsafe static int SetFormatFlags(std.ios_base* _Iosbase, int _Newfmtflags, int _Mask)
 	{
 		int fmtfl = _Iosbase->_Fmtfl;
 		_Iosbase->_Fmtfl = (fmtfl & ~_Mask) | (_Newfmtflags & _Mask);
 		return fmtfl;
 	}
 
-	internal unsafe static int euv(std.ios_base* _Iosbase, int _Newfmtflags)
+	internal unsafe static int SetFormatFlags(std.ios_base* _Iosbase, int _Newfmtflags)
 	{
 		int fmtfl = _Iosbase->_Fmtfl;
 		_Iosbase->_Fmtfl = fmtfl | _Newfmtflags;
 		return fmtfl;
 	}
 
-	internal unsafe static void eng(std.buffer_owner* owner)
+	internal unsafe static void FreeHeldBuffer(std.buffer_owner* owner)
 	{
 		Module1.delete(owner->_Ptr);
 		owner->_Ptr = null;
 	}
 
-	internal unsafe static void enl(std.small_buffer_owner* owner)
+	internal unsafe static void FreeHeldSmallBuffer(std.small_buffer_owner* owner)
 	{
 		Module1.delete(owner->_Ptr);
 		owner->_Ptr = null;
 	}
 
-	internal unsafe static void enq(std.raw_buffer_owner* owner)
+	internal unsafe static void FreeHeldRawBuffer(std.raw_buffer_owner* owner)
 	{
 		Module1.delete(owner->_Ptr);
 		owner->_Ptr = null;
 	}
 
-	internal unsafe static void enf(std.buffer_owner* owner, std.buffer_owner* _Right)
+	internal unsafe static void TakeHeldBuffer(std.buffer_owner* owner, std.buffer_owner* _Right)
 	{
 		owner->_Ptr = _Right->_Ptr;
 		_Right->_Ptr = null;
 	}
 
-	internal unsafe static void enk(std.small_buffer_owner* owner, std.small_buffer_owner* _Right)
+	internal unsafe static void TakeHeldSmallBuffer(std.small_buffer_owner* owner, std.small_buffer_owner* _Right)
 	{
 		owner->_Ptr = _Right->_Ptr;
 		_Right->_Ptr = null;
 	}
 
-	internal unsafe static void enp(std.raw_buffer_owner* owner, std.raw_buffer_owner* _Right)
+	internal unsafe static void TakeHeldRawBuffer(std.raw_buffer_owner* owner, std.raw_buffer_owner* _Right)
 	{
 		owner->_Ptr = _Right->_Ptr;
 		_Right->_Ptr = null;
@@ -404,7 +404,7 @@ internal partial class Module1
 	/// The locale machinery is not rebuilt: one shared block, made on first use, stands for the
 	/// global locale.
 	/// </summary>
-	internal unsafe static void* ewp([MarshalAs(UnmanagedType.U1)] bool _Incref)
+	internal unsafe static void* GlobalLocale([MarshalAs(UnmanagedType.U1)] bool _Incref)
 	{
 		if (Module1.globalLocale == null)
 		{
@@ -416,14 +416,14 @@ internal partial class Module1
 	/// <summary>
 	/// The stream machinery is not rebuilt, so a sentry holds nothing to release.
 	/// </summary>
-	internal unsafe static void ekr(std.basic_ostream._Sentry_base* operand)
+	internal unsafe static void DestroySentryBase(std.basic_ostream._Sentry_base* operand)
 	{
 	}
 
 	/// <summary>
 	/// The exception machinery is not rebuilt, so an exception holds nothing to release.
 	/// </summary>
-	internal unsafe static void euf(std.exception* operand)
+	internal unsafe static void DestroyException(std.exception* operand)
 	{
 	}
 }
