@@ -16,7 +16,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = Module1.memcmp((void*)_First1, (void*)_First2, _Count);
+			result = Module1.memcmp(_First1, _First2, _Count);
 		}
 		return result;
 	}
@@ -24,18 +24,13 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsBase64Char(byte c)
 	{
-		int value;
 		// Accepts letters, digits, '+' (43) and '/' (47); the '=' padding character is not
 		// counted.
 		if (Module1.isalnum(c) == 0 && c != 43 && c != 47)
 		{
-			value = 0;
+			return false;
 		}
-		else
-		{
-			value = 1;
-		}
-		return value != 0;
+		return true;
 	}
 
 	internal unsafe static void AdoptIterator(std._Iterator_base0* param0, void* param1)
@@ -58,9 +53,9 @@ internal partial class Module1
 		return ret;
 	}
 
-	internal unsafe static void DestroyMailString(EncryptedSMTPMail* operand, std.basic_string* param1)
+	internal unsafe static void DestroyMailString(EncryptedSMTPMail* operand, std.basic_string* mailString)
 	{
-		Module1.DestructString(param1);
+		Module1.DestructString(mailString);
 	}
 
 	internal unsafe static std.basic_string* AssignString(std.basic_string* ret, sbyte* _Ptr)
@@ -168,26 +163,25 @@ internal partial class Module1
 
 	internal unsafe static ulong GrowRecipientCapacity(std.recipient_vector* vector, ulong _Count)
 	{
-		ulong num = Module1.RecipientCapacity(vector);
-		long num2;
+		ulong capacity = Module1.RecipientCapacity(vector);
+		ulong grown;
 		// Grows capacity by half, as in 10 to 15; when adding half would pass the maximum size the
 		// grown value is taken as zero, so the requested count wins.
-		if (Module1.RecipientVectorMaxSize(vector) - num / 2uL < num)
+		if (Module1.RecipientVectorMaxSize(vector) - capacity / 2uL < capacity)
 		{
-			num2 = 0L;
+			grown = 0uL;
 		}
 		else
 		{
-			num2 = (long)(num + num / 2uL);
+			grown = capacity + capacity / 2uL;
 		}
-		num = (ulong)num2;
 		// The result is never below the requested count, so a vector of 4 asked to hold 10 gets 10
 		// rather than 6.
-		if (num < _Count)
+		if (grown < _Count)
 		{
-			num = _Count;
+			grown = _Count;
 		}
-		return num;
+		return grown;
 	}
 
 	internal unsafe static void DestroyRecipientRange(std.recipient_vector* param0, EncryptedSMTPMail.Recipient* param1, EncryptedSMTPMail.Recipient* param2)
@@ -224,7 +218,7 @@ internal partial class Module1
 	internal unsafe static std.recipient_vector_const_iterator* ConstructRecipientConstIterator(std.recipient_vector_const_iterator* iterator, EncryptedSMTPMail.Recipient* _Parg, std._Container_base0* _Pvector)
 	{
 		*(long*)iterator = (long)_Parg;
-		Module1.AdoptIterator((std._Iterator_base0*)iterator, (void*)_Pvector);
+		Module1.AdoptIterator((std._Iterator_base0*)iterator, _Pvector);
 		return iterator;
 	}
 
@@ -236,7 +230,7 @@ internal partial class Module1
 
 	internal unsafe static void FreeRecipients(std.recipient_allocator* param0, EncryptedSMTPMail.Recipient* _Ptr, ulong param2)
 	{
-		Module1.delete((void*)_Ptr);
+		Module1.delete(_Ptr);
 	}
 
 	internal unsafe static EncryptedSMTPMail.Recipient* NewRecipients(std.recipient_allocator* param0, ulong _Count)
@@ -257,7 +251,7 @@ internal partial class Module1
 
 	internal unsafe static void FreeStrings(std.string_allocator* param0, std.basic_string* _Ptr, ulong param2)
 	{
-		Module1.delete((void*)_Ptr);
+		Module1.delete(_Ptr);
 	}
 
 	internal unsafe static std.string_wrap_alloc* ConstructStringAllocWrapper(std.string_wrap_alloc* allocator)
@@ -268,7 +262,7 @@ internal partial class Module1
 
 	internal unsafe static std.string_const_iterator* ConstructStringConstIterator(std.string_const_iterator* ret, sbyte* _Parg, std._Container_base0* _Pstring)
 	{
-		Module1.AdoptIterator((std._Iterator_base0*)ret, (void*)_Pstring);
+		Module1.AdoptIterator((std._Iterator_base0*)ret, _Pstring);
 		*(long*)ret = (long)_Parg;
 		return ret;
 	}
@@ -308,8 +302,8 @@ internal partial class Module1
 
 	internal unsafe static void DestroyRecipients(EncryptedSMTPMail.Recipient* _First, EncryptedSMTPMail.Recipient* _Last, std.recipient_wrap_alloc* _Al)
 	{
-		std._Nonscalar_ptr_iterator_tag param_ = Module1.RecipientPointerCategory(_First, _Last);
-		Module1.DestroyRecipientElements(_First, _Last, _Al, param_);
+		std._Nonscalar_ptr_iterator_tag category = Module1.RecipientPointerCategory(_First, _Last);
+		Module1.DestroyRecipientElements(_First, _Last, _Al, category);
 	}
 
 	internal unsafe static EncryptedSMTPMail.Recipient* ForwardRecipient(EncryptedSMTPMail.Recipient* _Val)
@@ -329,20 +323,20 @@ internal partial class Module1
 
 	internal unsafe static EncryptedSMTPMail.Recipient* CopyRecipients(EncryptedSMTPMail.Recipient* _First, EncryptedSMTPMail.Recipient* _Last, EncryptedSMTPMail.Recipient* _Dest)
 	{
-		std._Nonscalar_ptr_iterator_tag param_ = Module1.RecipientPointerCategory(_First, _Dest);
-		return Module1.CopyRecipientElements(_First, _Last, _Dest, param_);
+		std._Nonscalar_ptr_iterator_tag category = Module1.RecipientPointerCategory(_First, _Dest);
+		return Module1.CopyRecipientElements(_First, _Last, _Dest, category);
 	}
 
 	internal unsafe static void DestroyStrings(std.basic_string* _First, std.basic_string* _Last, std.string_wrap_alloc* _Al)
 	{
-		std._Nonscalar_ptr_iterator_tag param_ = Module1.StringPointerCategory(_First, _Last);
-		Module1.DestroyStringElements(_First, _Last, _Al, param_);
+		std._Nonscalar_ptr_iterator_tag category = Module1.StringPointerCategory(_First, _Last);
+		Module1.DestroyStringElements(_First, _Last, _Al, category);
 	}
 
 	internal unsafe static void UninitializedFillRecipients(EncryptedSMTPMail.Recipient* _First, ulong _Count, EncryptedSMTPMail.Recipient* _Pval, std.recipient_wrap_alloc* _Al)
 	{
-		std._Nonscalar_ptr_iterator_tag param_ = Module1.RecipientPointerCategory(_First, _First);
-		Module1.ConstructRecipientElements(_First, _Count, _Pval, _Al, Module1.NullRecipient(_First), param_);
+		std._Nonscalar_ptr_iterator_tag category = Module1.RecipientPointerCategory(_First, _First);
+		Module1.ConstructRecipientElements(_First, _Count, _Pval, _Al, Module1.NullRecipient(_First), category);
 	}
 
 	internal unsafe static EncryptedSMTPMail.Recipient* AllocateRecipientBlock(ulong _Count, EncryptedSMTPMail.Recipient* param1)
@@ -371,16 +365,7 @@ internal partial class Module1
 	internal unsafe static bool StringIteratorsEqual(std.string_const_iterator* _Left, std.string_const_iterator* _Right)
 	{
 		Module1.CheckStringIterators(_Left, _Right);
-		int value;
-		if (*(long*)_Left == *(long*)_Right)
-		{
-			value = 1;
-		}
-		else
-		{
-			value = 0;
-		}
-		return value != 0;
+		return *(long*)_Left == *(long*)_Right;
 	}
 
 	internal unsafe static sbyte* StringIteratorPointer(std.string_iterator* iterator)
@@ -395,14 +380,12 @@ internal partial class Module1
 
 	internal unsafe static std._Nonscalar_ptr_iterator_tag StringPointerCategory(std.basic_string* param0, std.basic_string* param1)
 	{
-		std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(std._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal unsafe static std._Nonscalar_ptr_iterator_tag RecipientPointerCategory(EncryptedSMTPMail.Recipient* param0, EncryptedSMTPMail.Recipient* param1)
 	{
-		std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-		return result;
+		return default(std._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal unsafe static EncryptedSMTPMail.Recipient* UnwrapRecipient(EncryptedSMTPMail.Recipient* _Src)
@@ -422,8 +405,8 @@ internal partial class Module1
 
 	internal unsafe static EncryptedSMTPMail.Recipient* UninitializedMoveRecipients(EncryptedSMTPMail.Recipient* _First, EncryptedSMTPMail.Recipient* _Last, EncryptedSMTPMail.Recipient* _Dest, std.recipient_wrap_alloc* _Al)
 	{
-		std._Nonscalar_ptr_iterator_tag param_ = Module1.RecipientPointerCategory(_First, _Dest);
-		return Module1.MoveRecipientElements(_First, _Last, _Dest, _Al, Module1.NullRecipient(_First), param_);
+		std._Nonscalar_ptr_iterator_tag category = Module1.RecipientPointerCategory(_First, _Dest);
+		return Module1.MoveRecipientElements(_First, _Last, _Dest, _Al, Module1.NullRecipient(_First), category);
 	}
 
 	internal unsafe static EncryptedSMTPMail.Recipient** StoreRecipientPointer(EncryptedSMTPMail.Recipient** _Dest, EncryptedSMTPMail.Recipient* _Src)
@@ -484,9 +467,9 @@ internal partial class Module1
 		// object is only destroyed.
 		if ((flags & 1u) != 0u)
 		{
-			Module1.delete((void*)operand);
+			Module1.delete(operand);
 		}
-		return (void*)operand;
+		return operand;
 	}
 
 	internal unsafe static void* DeleteString(std.basic_string* operand, uint flags)
@@ -496,9 +479,9 @@ internal partial class Module1
 		// destroyed.
 		if ((flags & 1u) != 0u)
 		{
-			Module1.delete((void*)operand);
+			Module1.delete(operand);
 		}
-		return (void*)operand;
+		return operand;
 	}
 
 	internal unsafe static EncryptedSMTPMail.Recipient* MoveRecipientArgument(EncryptedSMTPMail.Recipient* _Arg)
@@ -513,14 +496,13 @@ internal partial class Module1
 
 	internal unsafe static ulong WideCharCount(sbyte* _str, ulong _count)
 	{
-		ulong result = 0uL;
 		// The count must fit in an int because the conversion call takes an int length.
-		if (_count > 2147483647uL)
+		if (_count > int.MaxValue)
 		{
 			throw new ArgumentOutOfRangeException("Size of string exceeds INT_MAX.");
 		}
 		// A null output buffer with size zero asks only for the number of wide characters needed.
-		result = (ulong)Module1.MultiByteToWideChar(3u, 0u, _str, (int)_count, null, 0);
+		ulong result = (ulong)Module1.MultiByteToWideChar(3u, 0u, _str, (int)_count, null, 0);
 		// Zero is a real failure only for non-empty input; an empty string legitimately converts
 		// to zero characters.
 		if (result == 0uL && _count != 0uL)
@@ -560,26 +542,19 @@ internal partial class Module1
 	[STAThread]
 	internal static int Main(string[] args)
 	{
-		LicenseManager.Form1 form;
-		int result = 0;
-		form = null;
-		string str;
-		str = null;
 		// Visual styles and text rendering must be set before any window is created.
 		System.Windows.Forms.Application.EnableVisualStyles();
 		System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
-		form = new LicenseManager.Form1();
+		LicenseManager.Form1 form = new LicenseManager.Form1();
 		form.init();
-		str = "logging";
 		// The window is built and initialised before the arguments are checked; logging is turned
 		// on only when an argument equals "logging" exactly.
-		if (args.Length > 0 && Array.IndexOf<string>(args, str) >= 0)
+		if (args.Length > 0 && Array.IndexOf<string>(args, "logging") >= 0)
 		{
 			form.enableLogging();
 		}
 		System.Windows.Forms.Application.Run(form);
-		result = 0;
-		return result;
+		return 0;
 	}
 
 	internal unsafe static std.basic_string* ConstructString(std.basic_string* ret, sbyte* _Ptr)
@@ -601,21 +576,19 @@ internal partial class Module1
 
 	internal unsafe static msclr.interop.details.wchar_buffer* AllocateWideBuffer(msclr.interop.details.wchar_buffer* ret, ulong _size)
 	{
-		ulong num = _size;
-		ulong num2;
+		ulong byteCount;
 		// Doubles the character count into a byte size for two-byte wide characters; a count too
 		// large to double is turned into the maximum value so the allocation fails instead of
 		// wrapping to a small size.
-		if (num <= 9223372036854775807uL)
+		if (_size <= long.MaxValue)
 		{
-			num2 = num * 2uL;
+			byteCount = _size * 2uL;
 		}
 		else
 		{
-			num2 = 18446744073709551615uL;
+			byteCount = ulong.MaxValue;
 		}
-		char* value = (char*)Module1.@new(num2);
-		*(long*)ret = (long)value;
+		*(long*)ret = (long)Module1.@new(byteCount);
 		return ret;
 	}
 
@@ -631,8 +604,7 @@ internal partial class Module1
 
 	internal unsafe static msclr.interop.details.char_buffer* AllocateCharBuffer(msclr.interop.details.char_buffer* ret, ulong _size)
 	{
-		sbyte* value = (sbyte*)Module1.@new(_size);
-		*(long*)ret = (long)value;
+		*(long*)ret = (long)Module1.@new(_size);
 		return ret;
 	}
 
@@ -669,7 +641,7 @@ internal partial class Module1
 	internal unsafe static std.string_vector_const_iterator* ConstructStringVectorConstIterator(std.string_vector_const_iterator* iterator, std.basic_string* _Parg, std._Container_base0* _Pvector)
 	{
 		*(long*)iterator = (long)_Parg;
-		Module1.AdoptIterator((std._Iterator_base0*)iterator, (void*)_Pvector);
+		Module1.AdoptIterator((std._Iterator_base0*)iterator, _Pvector);
 		return iterator;
 	}
 
@@ -686,7 +658,7 @@ internal partial class Module1
 
 	internal unsafe static std.basic_string* InsertWholeString(std.basic_string* ret, ulong _Off, std.basic_string* _Right)
 	{
-		return Module1.InsertSubstring(ret, _Off, _Right, 0uL, 18446744073709551615uL);
+		return Module1.InsertSubstring(ret, _Off, _Right, 0uL, ulong.MaxValue);
 	}
 
 	internal unsafe static std.string_vector_iterator* RetreatStringVectorIterator(std.string_vector_iterator* ret, long _Off)
@@ -717,54 +689,35 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool StringVectorIteratorsDiffer(std.string_vector_const_iterator* _Left, std.string_vector_const_iterator* _Right)
 	{
-		int value;
-		if (!Module1.StringVectorIteratorsEqual(_Left, _Right))
-		{
-			value = 1;
-		}
-		else
-		{
-			value = 0;
-		}
-		return value != 0;
+		return !Module1.StringVectorIteratorsEqual(_Left, _Right);
 	}
 
 	internal unsafe static ulong GrowStringCapacity(std.string_vector* vector, ulong _Count)
 	{
-		ulong num = Module1.StringCapacity(vector);
-		long num2;
+		ulong capacity = Module1.StringCapacity(vector);
+		ulong grown;
 		// Same growth rule as for recipients: 8 becomes 12, and a capacity too close to the
 		// maximum falls back to the requested count.
-		if (Module1.StringVectorMaxSize(vector) - num / 2uL < num)
+		if (Module1.StringVectorMaxSize(vector) - capacity / 2uL < capacity)
 		{
-			num2 = 0L;
+			grown = 0uL;
 		}
 		else
 		{
-			num2 = (long)(num + num / 2uL);
+			grown = capacity + capacity / 2uL;
 		}
-		num = (ulong)num2;
-		if (num < _Count)
+		if (grown < _Count)
 		{
-			num = _Count;
+			grown = _Count;
 		}
-		return num;
+		return grown;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool StringVectorIteratorsEqual(std.string_vector_const_iterator* _Left, std.string_vector_const_iterator* _Right)
 	{
 		Module1.CheckStringVectorIterators(_Left, _Right);
-		int value;
-		if (*(long*)_Left == *(long*)_Right)
-		{
-			value = 1;
-		}
-		else
-		{
-			value = 0;
-		}
-		return value != 0;
+		return *(long*)_Left == *(long*)_Right;
 	}
 
 	internal unsafe static std.basic_string* AllocateStrings(std.string_wrap_alloc* allocator, ulong _Count)
@@ -876,8 +829,8 @@ internal partial class Module1
 
 	internal unsafe static std.basic_string* UninitializedMoveStrings(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest, std.string_wrap_alloc* _Al)
 	{
-		std._Nonscalar_ptr_iterator_tag param_ = Module1.StringPointerCategory(_First, _Dest);
-		return Module1.MoveStringElements(_First, _Last, _Dest, _Al, Module1.StringValueType(_First), param_);
+		std._Nonscalar_ptr_iterator_tag category = Module1.StringPointerCategory(_First, _Dest);
+		return Module1.MoveStringElements(_First, _Last, _Dest, _Al, Module1.StringValueType(_First), category);
 	}
 
 	internal unsafe static std.basic_string** StoreStringPointer(std.basic_string** _Dest, std.basic_string* _Src)
@@ -900,13 +853,13 @@ internal partial class Module1
 	internal unsafe static sbyte IntToChar(int* _Meta)
 	{
 		// Keeps only the low 8 bits, so 321 becomes 65.
-		return (sbyte)((byte)(*_Meta));
+		return (sbyte)*_Meta;
 	}
 
 	internal unsafe static int CharToInt(sbyte* _Ch)
 	{
 		// Goes through byte so negative chars become 128 to 255 rather than negative ints.
-		return (int)((byte)(*_Ch));
+		return (byte)*_Ch;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -917,18 +870,12 @@ internal partial class Module1
 
 	internal unsafe static int NotEndOfFile(int* _Meta)
 	{
-		int num = *_Meta;
-		int result;
 		// End of file (-1) is mapped to 0 so the result is never mistaken for end of file.
-		if (num == -1)
+		if (*_Meta == -1)
 		{
-			result = 0;
+			return 0;
 		}
-		else
-		{
-			result = num;
-		}
-		return result;
+		return *_Meta;
 	}
 
 	internal static int EndOfFile()
@@ -936,9 +883,9 @@ internal partial class Module1
 		return -1;
 	}
 
-	internal unsafe static void DestroyRangeError(std.range_error* param0)
+	internal unsafe static void DestroyRangeError(std.range_error* operand)
 	{
-		Module1.DestroyException((std.exception*)param0);
+		Module1.DestroyException((std.exception*)operand);
 	}
 
 	internal unsafe static std.locale* ConstructLocale(std.locale* ret)
@@ -988,44 +935,26 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool ReadByte(sbyte* _Byte, _iobuf* _File)
 	{
-		int num = Module1.fgetc(_File);
+		int ch = Module1.fgetc(_File);
 		// On end of file or error the output byte is left unchanged.
-		if (num == -1)
+		if (ch == -1)
 		{
 			return false;
 		}
-		*_Byte = (sbyte)num;
+		*_Byte = (sbyte)ch;
 		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool WriteByte(sbyte _Byte, _iobuf* _File)
 	{
-		int num;
-		if (Module1.fputc(_Byte, _File) == -1)
-		{
-			num = 0;
-		}
-		else
-		{
-			num = 1;
-		}
-		return (byte)num != 0;
+		return Module1.fputc(_Byte, _File) != -1;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool UnreadByte(sbyte* _Byte, _iobuf* _File)
 	{
-		int num;
-		if (Module1.ungetc((byte)(*_Byte), _File) == -1)
-		{
-			num = 0;
-		}
-		else
-		{
-			num = 1;
-		}
-		return (byte)num != 0;
+		return Module1.ungetc((byte)(*_Byte), _File) != -1;
 	}
 
 	internal unsafe static int StatFile(sbyte* _Filename, stat* _Stat)
@@ -1047,31 +976,31 @@ internal partial class Module1
 	internal unsafe static std.basic_string* TrimRight(std.basic_string* a_String)
 	{
 		sbyte* ptr = Module1.StringValuePointer((std._String_val*)a_String);
-		ulong num = a_String->_Mysize;
+		ulong size = a_String->_Mysize;
 		// Trailing space, \t, \n, \v, \f and \r (9 to 13) are cut by shortening the size.
-		while (num != 0uL && (ptr[num - 1uL] == 32 || (ptr[num - 1uL] >= 9 && ptr[num - 1uL] <= 13)))
+		while (size != 0uL && (ptr[size - 1uL] == 32 || (ptr[size - 1uL] >= 9 && ptr[size - 1uL] <= 13)))
 		{
-			num--;
+			size--;
 		}
-		Module1.SetStringSize(a_String, num);
+		Module1.SetStringSize(a_String, size);
 		return a_String;
 	}
 
 	internal unsafe static std.basic_string* TrimLeft(std.basic_string* a_String)
 	{
 		sbyte* ptr = Module1.StringValuePointer((std._String_val*)a_String);
-		ulong num = a_String->_Mysize;
-		ulong num2 = 0uL;
-		while (num2 < num && (ptr[num2] == 32 || (ptr[num2] >= 9 && ptr[num2] <= 13)))
+		ulong size = a_String->_Mysize;
+		ulong start = 0uL;
+		while (start < size && (ptr[start] == 32 || (ptr[start] >= 9 && ptr[start] <= 13)))
 		{
-			num2++;
+			start++;
 		}
 		// The rest moves to the front, over the leading white space.
-		for (ulong num3 = num2; num3 < num; num3++)
+		for (ulong index = start; index < size; index++)
 		{
-			ptr[num3 - num2] = ptr[num3];
+			ptr[index - start] = ptr[index];
 		}
-		Module1.SetStringSize(a_String, num - num2);
+		Module1.SetStringSize(a_String, size - start);
 		return a_String;
 	}
 
@@ -1189,33 +1118,31 @@ internal partial class Module1
 
 	internal unsafe static int ConvertOpenMode(std.file_buffer* buffer, int _Mode)
 	{
-		int num = 0;
-		int num2;
+		int flags;
 		// Reading not requested sets 4 in the result; read access adds nothing.
 		if ((_Mode & 1) != 0)
 		{
-			num2 = num;
+			flags = 0;
 		}
 		else
 		{
-			num2 = 4;
+			flags = 4;
 		}
-		num = num2;
 		// The write bit being clear adds 2, so a mode of 0 maps to 6.
 		if ((_Mode & 2) == 0)
 		{
-			num |= 2;
+			flags |= 2;
 		}
 		if ((_Mode & 8) != 0)
 		{
-			num |= 8;
+			flags |= 8;
 		}
 		// Input bit 4 maps to output bit 16, while input bit 8 keeps its value.
 		if ((_Mode & 4) != 0)
 		{
-			num |= 16;
+			flags |= 16;
 		}
-		return num;
+		return flags;
 	}
 
 	internal unsafe static std.memory_resource* SelectResource(std.memory_resource* resource, std.new_delete_resource* _Right)
