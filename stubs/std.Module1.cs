@@ -37,20 +37,20 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static std.basic_string* InsertChars(std.basic_string* ret, ulong _Off, sbyte* _Ptr, ulong _Count)
 	{
-		ulong num = ret->_Mysize + _Count;
-		sbyte* ptr = (sbyte*)Module1.@new(num + 1uL);
-		if (ptr == null)
+		ulong size = ret->_Mysize + _Count;
+		sbyte* chars = (sbyte*)Module1.@new(size + 1uL);
+		if (chars == null)
 		{
 			Module1.ThrowBadAlloc();
 		}
-		Buffer.MemoryCopy(ret->_Ptr, ptr, (long)num, (long)_Off);
-		Buffer.MemoryCopy(_Ptr, ptr + _Off, (long)_Count, (long)_Count);
-		Buffer.MemoryCopy(ret->_Ptr + _Off, ptr + _Off + _Count, (long)(num - _Off - _Count), (long)(ret->_Mysize - _Off));
-		ptr[num] = 0;
+		Buffer.MemoryCopy(ret->_Ptr, chars, (long)size, (long)_Off);
+		Buffer.MemoryCopy(_Ptr, chars + _Off, (long)_Count, (long)_Count);
+		Buffer.MemoryCopy(ret->_Ptr + _Off, chars + _Off + _Count, (long)(size - _Off - _Count), (long)(ret->_Mysize - _Off));
+		chars[size] = 0;
 		Module1.delete(ret->_Ptr);
-		ret->_Ptr = ptr;
-		ret->_Mysize = num;
-		ret->_Myres = num;
+		ret->_Ptr = chars;
+		ret->_Mysize = size;
+		ret->_Myres = size;
 		return ret;
 	}
 
@@ -74,11 +74,11 @@ internal partial class Module1
 
 	internal unsafe static ulong FindChars(std.basic_string* _Left, sbyte* _Ptr, ulong _Off, ulong _Count)
 	{
-		for (ulong num = _Off; num + _Count <= _Left->_Mysize; num++)
+		for (ulong position = _Off; position + _Count <= _Left->_Mysize; position++)
 		{
-			if (Module1.CompareChars(_Left->_Ptr + num, _Ptr, _Count) == 0)
+			if (Module1.CompareChars(_Left->_Ptr + position, _Ptr, _Count) == 0)
 			{
-				return num;
+				return position;
 			}
 		}
 		return ulong.MaxValue;
@@ -96,9 +96,9 @@ internal partial class Module1
 
 	internal unsafe static void SwapStringStorage(std.basic_string* _Left, std.basic_string* _Right)
 	{
-		std.basic_string basic_string = *_Left;
+		std.basic_string left = *_Left;
 		*_Left = *_Right;
-		*_Right = basic_string;
+		*_Right = left;
 	}
 
 	internal unsafe static void MoveConstructString(std.string_allocator* _Al, std.basic_string* _Ptr, std.basic_string* _Val)
@@ -199,31 +199,31 @@ internal partial class Module1
 	{
 		std.recipient_wrap_alloc allocator;
 		Module1.GetRecipientAllocator((std.recipient_vector_val*)vector, &allocator);
-		long num = _Where._Ptr - vector->_Myfirst;
-		ulong num2 = (ulong)(vector->_Mylast - vector->_Myfirst);
+		long offset = _Where._Ptr - vector->_Myfirst;
+		ulong size = (ulong)(vector->_Mylast - vector->_Myfirst);
 		EncryptedSMTPMail.Recipient recipient;
 		Module1.ConstructRecipientAt(&allocator, &recipient, _Val);
-		if (Module1.RecipientCapacity(vector) - num2 < _Count)
+		if (Module1.RecipientCapacity(vector) - size < _Count)
 		{
-			ulong num3 = Module1.GrowRecipientCapacity(vector, num2 + _Count);
-			EncryptedSMTPMail.Recipient* ptr = Module1.AllocateRecipients(&allocator, num3);
-			Module1.UninitializedMoveRecipients(vector->_Myfirst, vector->_Mylast, ptr, &allocator);
+			ulong capacity = Module1.GrowRecipientCapacity(vector, size + _Count);
+			EncryptedSMTPMail.Recipient* storage = Module1.AllocateRecipients(&allocator, capacity);
+			Module1.UninitializedMoveRecipients(vector->_Myfirst, vector->_Mylast, storage, &allocator);
 			Module1.DestroyRecipients(vector->_Myfirst, vector->_Mylast, &allocator);
 			Module1.DeallocateRecipients(&allocator, vector->_Myfirst, Module1.RecipientCapacity(vector));
-			vector->_Myfirst = ptr;
-			vector->_Mylast = ptr + num2;
-			vector->_Myend = ptr + num3;
+			vector->_Myfirst = storage;
+			vector->_Mylast = storage + size;
+			vector->_Myend = storage + capacity;
 		}
-		EncryptedSMTPMail.Recipient* ptr2 = vector->_Myfirst + num;
-		for (EncryptedSMTPMail.Recipient* ptr3 = vector->_Mylast; ptr3 != ptr2; )
+		EncryptedSMTPMail.Recipient* where = vector->_Myfirst + offset;
+		for (EncryptedSMTPMail.Recipient* element = vector->_Mylast; element != where; )
 		{
-			ptr3--;
-			Module1.MoveConstructRecipientAt(&allocator, ptr3 + _Count, ptr3);
+			element--;
+			Module1.MoveConstructRecipientAt(&allocator, element + _Count, element);
 		}
-		Module1.UninitializedFillRecipients(ptr2, _Count, &recipient, &allocator);
+		Module1.UninitializedFillRecipients(where, _Count, &recipient, &allocator);
 		vector->_Mylast += _Count;
 		Module1.DestroyRecipientAt(&allocator, &recipient);
-		Module1.ConstructRecipientIterator(ret, ptr2, (std._Container_base0*)vector);
+		Module1.ConstructRecipientIterator(ret, where, (std._Container_base0*)vector);
 	}
 
 	internal unsafe static void ReleaseRecipientVector(std.recipient_vector* vector)
@@ -275,14 +275,14 @@ internal partial class Module1
 	{
 		std.string_wrap_alloc allocator;
 		Module1.GetStringAllocator((std.string_vector_val*)vector, &allocator);
-		ulong num = Module1.StringCount(vector);
-		std.basic_string* ptr = Module1.AllocateStrings(&allocator, _Count);
-		Module1.UninitializedMoveStrings(vector->_Myfirst, vector->_Mylast, ptr, &allocator);
+		ulong size = Module1.StringCount(vector);
+		std.basic_string* storage = Module1.AllocateStrings(&allocator, _Count);
+		Module1.UninitializedMoveStrings(vector->_Myfirst, vector->_Mylast, storage, &allocator);
 		Module1.DestroyStrings(vector->_Myfirst, vector->_Mylast, &allocator);
 		Module1.DeallocateStrings(&allocator, vector->_Myfirst, Module1.StringCapacity(vector));
-		vector->_Myfirst = ptr;
-		vector->_Mylast = ptr + num;
-		vector->_Myend = ptr + _Count;
+		vector->_Myfirst = storage;
+		vector->_Mylast = storage + size;
+		vector->_Myend = storage + _Count;
 	}
 
 	/// <summary>
@@ -290,29 +290,29 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void EmplaceString(std.string_vector* vector, std.string_vector_iterator* ret, std.string_vector_const_iterator _Where, std.basic_string* _Val)
 	{
-		long num = _Where._Ptr - vector->_Myfirst;
+		long offset = _Where._Ptr - vector->_Myfirst;
 		Module1.ReserveStrings(vector, 1uL);
 		std.string_wrap_alloc allocator;
 		Module1.GetStringAllocator((std.string_vector_val*)vector, &allocator);
 		Module1.ConstructStringAt(&allocator, vector->_Mylast, _Val);
 		vector->_Mylast++;
-		Module1.RotateStrings(vector->_Myfirst + num, vector->_Mylast - 1, vector->_Mylast, default(std.random_access_iterator_tag));
-		Module1.ConstructStringVectorIterator(ret, vector->_Myfirst + num, (std._Container_base0*)vector);
+		Module1.RotateStrings(vector->_Myfirst + offset, vector->_Mylast - 1, vector->_Mylast, default(std.random_access_iterator_tag));
+		Module1.ConstructStringVectorIterator(ret, vector->_Myfirst + offset, (std._Container_base0*)vector);
 	}
 
 	internal unsafe static void RotateStringElements(std.basic_string* _First, std.basic_string* _Mid, std.basic_string* _Last, long* param3, std.basic_string* param4)
 	{
-		std.basic_string* ptr = _Mid;
-		while (_First != ptr)
+		std.basic_string* next = _Mid;
+		while (_First != next)
 		{
-			Module1.SwapStrings(_First++, ptr++);
-			if (ptr == _Last)
+			Module1.SwapStrings(_First++, next++);
+			if (next == _Last)
 			{
-				ptr = _Mid;
+				next = _Mid;
 			}
 			else if (_First == _Mid)
 			{
-				_Mid = ptr;
+				_Mid = next;
 			}
 		}
 	}
