@@ -4,7 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
-public class JobTests
+public class MainTests
 {
 	/// <summary>
 	/// Runs Module1.Main as the program runs it, in a fresh working directory, and closes the
